@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using Syncfusion.EJ;
 using Syncfusion.JavaScript.Models;
 using System.Data.SqlClient;
 using System.Data.OleDb;

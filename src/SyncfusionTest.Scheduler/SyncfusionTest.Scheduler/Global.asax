@@ -1,0 +1,1 @@
+<%@ Application Inherits="SyncfusionTest.Scheduler.MvcApplication" Language="C#" %>

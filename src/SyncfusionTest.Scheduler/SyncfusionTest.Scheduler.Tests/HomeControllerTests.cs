@@ -1,0 +1,21 @@
+using System.Linq;
+using System.Web.Mvc;
+using SyncfusionTest.Scheduler.Controllers;
+using SyncfusionTest.Scheduler.Models;
+using Xunit;
+
+namespace SyncfusionTest.Scheduler.Tests
+{
+    public class HomeControllerTests
+    {
+        [Fact]
+        public void IndexGivesProgramsAndStatusResources()
+        {
+            var model = (CalendarVM)((ViewResult)new HomeController().Index()).Model;
+            Assert.Equal(9, model.Items.Count);
+            Assert.Equal(new[] { "0", "1", "2", "3", "4", "5", "6" }, model.Resources.Select(r => r.Id));
+            Assert.Equal(new[] { "Draft", "Opened", "WaitingForQuotation", "Approved", "InProgress", "Cancelled", "Completed" }, model.Resources.Select(r => r.Text));
+            Assert.Equal(new[] { "#3366cc", "#dc3912", "#ff9900", "#109618", "#990099", "#dd4477", "#66aa00" }, model.Resources.Select(r => r.Color));
+        }
+    }
+}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using SyncfusionTest.Scheduler.Controllers;
@@ -16,6 +17,20 @@ namespace SyncfusionTest.Scheduler.Tests
             Assert.Equal(new[] { "0", "1", "2", "3", "4", "5", "6" }, model.Resources.Select(r => r.Id));
             Assert.Equal(new[] { "Draft", "Opened", "WaitingForQuotation", "Approved", "InProgress", "Cancelled", "Completed" }, model.Resources.Select(r => r.Text));
             Assert.Equal(new[] { "#3366cc", "#dc3912", "#ff9900", "#109618", "#990099", "#dd4477", "#66aa00" }, model.Resources.Select(r => r.Color));
+        }
+
+        [Fact]
+        public void GetDataReturnsOnlyTheProgramsOfTheView()
+        {
+            var programs = (List<ScheduleData>)new HomeController().GetData("Wed Aug 16 2017 00:00:00 GMT+0000", "day", "Load").Data;
+            Assert.Equal(new[] { "Winter Sleepers" }, programs.Select(p => p.ProgramName));
+        }
+
+        [Fact]
+        public void GetDataWithAdaptorReturnsOnlyTheStaffsPrograms()
+        {
+            var programs = (List<ScheduleData>)new HomeController().GetDataWithAdaptor("Tue Aug 15 2017", "week", "Load", 1).Data;
+            Assert.Equal(new[] { "Turtle Walk", "Winter Sleepers" }, programs.Select(p => p.ProgramName));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Syncfusion.JavaScript.Models;
@@ -124,7 +125,7 @@ namespace SyncfusionTest.Scheduler.Controllers
             var date = util.ParseDate(currentDate);
             var datesRange = util.GetDatesRange(currentDate, currentView);
 
-            return Json(_data, JsonRequestBehavior.AllowGet);
+            return Json(_data.Where(p => p.ProgramStartTime >= datesRange.Item1 && p.ProgramStartTime <= datesRange.Item2).ToList(), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetDataWithAdaptor(string currentDate, string currentView, string currentAction, int? staffId) {
@@ -132,7 +133,8 @@ namespace SyncfusionTest.Scheduler.Controllers
             var date = util.ParseDate(currentDate);
             var datesRange = util.GetDatesRange(currentDate, currentView);
 
-            return Json(_data, JsonRequestBehavior.AllowGet);
+            return Json(_data.Where(p => p.ProgramStartTime >= datesRange.Item1 && p.ProgramStartTime <= datesRange.Item2
+                && (staffId == null || p.OwnerId == staffId.ToString())).ToList(), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult Add(Appointment value) {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
@@ -31,6 +32,19 @@ namespace SyncfusionTest.Scheduler.Tests
         {
             var programs = (List<ScheduleData>)new HomeController().GetDataWithAdaptor("Tue Aug 15 2017", "week", "Load", 1).Data;
             Assert.Equal(new[] { "Turtle Walk", "Winter Sleepers" }, programs.Select(p => p.ProgramName));
+        }
+
+        [Fact]
+        public void EditsOutliveTheirRequest()
+        {
+            Func<IEnumerable<string>> names = () => ((List<ScheduleData>)new HomeController().GetData("Fri Aug 18 2017", "day", "Load").Data).Select(p => p.ProgramName);
+            var start = new DateTime(2017, 8, 18, 9, 0, 0);
+            new HomeController().Add(new Appointment { ProgramId = 10, ProgramName = "Night Swim", ProgramStartTime = start });
+            Assert.Equal(new[] { "Night Swim" }, names());
+            new HomeController().Update(new Appointment { ProgramId = 10, ProgramName = "Dawn Swim", ProgramStartTime = start });
+            Assert.Equal(new[] { "Dawn Swim" }, names());
+            new HomeController().Remove("10");
+            Assert.Empty(names());
         }
     }
 }

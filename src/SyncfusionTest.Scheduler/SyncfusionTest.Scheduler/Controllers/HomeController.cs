@@ -12,6 +12,8 @@ namespace SyncfusionTest.Scheduler.Controllers
 {
     public class HomeController : Controller
     {
+        // The programs live as long as the application: the sample list below seeds them once.
+        private static List<ScheduleData> _programs;
         private List<ScheduleData> _data;
 
         public HomeController()
@@ -100,7 +102,8 @@ namespace SyncfusionTest.Scheduler.Controllers
                     Categorize = "3"
                     },
             };
-            _data = data;
+            if (_programs == null) _programs = data;
+            _data = _programs;
         }
 
         public ActionResult Index()
@@ -138,14 +141,17 @@ namespace SyncfusionTest.Scheduler.Controllers
         }
 
         public JsonResult Add(Appointment value) {
+            _data.Add(value);
             return Json(_data, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult Update(Appointment value) { 
+            _data[_data.FindIndex(p => p.ProgramId == value.ProgramId)] = value;
        		return Json(_data, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult Remove(string key) { 
+            _data.RemoveAll(p => p.ProgramId.ToString() == key);
        		return Json(_data, JsonRequestBehavior.AllowGet);
        }
     }

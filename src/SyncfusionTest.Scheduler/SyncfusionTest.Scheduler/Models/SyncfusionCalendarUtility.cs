@@ -26,7 +26,7 @@ namespace SyncfusionTest.Scheduler.Models
                 if (standardizedDate[2].Length == 1) {
                     standardizedDate[2] = "0" + standardizedDate[2];
                 }
-                dateStr = string.Format("{0} {1} {2} {3}", standardizedDate[0], standardizedDate[1], standardizedDate[2], standardizedDate[standardizedDate.Length - 1]);
+                dateStr = string.Format("{0} {1} {2} {3}", standardizedDate[0], standardizedDate[1], standardizedDate[2], standardizedDate[3]);
                 newDate = DateTime.ParseExact(dateStr, format, CultureInfo.InvariantCulture); 
             }
             return newDate;

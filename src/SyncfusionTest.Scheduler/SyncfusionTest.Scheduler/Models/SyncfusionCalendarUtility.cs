@@ -11,7 +11,7 @@ namespace SyncfusionTest.Scheduler.Models
     public class SyncfusionCalendarUtility {
 
         public DateTime ParseDate(string currentDate) {
-            Match dateMatch = System.Text.RegularExpressions.Regex.Match(currentDate, "^(\\w+\\b.*?){4}");
+            Match dateMatch = Regex.Match(currentDate, "^(\\w+\\b.*?){4}");
             var dateStr = dateMatch.ToString();
             var format = "ddd MMM dd yyyy";
 
@@ -56,7 +56,7 @@ namespace SyncfusionTest.Scheduler.Models
                     lastDate = firstDate.AddDays(5);
                     break;
                 case "month":
-                    firstDate = (currentDate.Date).AddDays(-currentDate.Day + 1);
+                    firstDate = currentDate.Date.AddDays(-currentDate.Day + 1);
                     lastDate = firstDate.AddMonths(1);
                     break;
                 default: throw new NotImplementedException("Unknown calendar view");

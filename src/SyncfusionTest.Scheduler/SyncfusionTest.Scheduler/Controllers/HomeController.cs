@@ -125,7 +125,6 @@ namespace SyncfusionTest.Scheduler.Controllers
         
         public JsonResult GetData(string currentDate, string currentView, string currentAction) {
             var util = new SyncfusionCalendarUtility();
-            var date = util.ParseDate(currentDate);
             var datesRange = util.GetDatesRange(currentDate, currentView);
 
             return Json(_data.Where(p => p.ProgramStartTime >= datesRange.Item1 && p.ProgramStartTime <= datesRange.Item2).ToList(), JsonRequestBehavior.AllowGet);
@@ -133,7 +132,6 @@ namespace SyncfusionTest.Scheduler.Controllers
 
         public JsonResult GetDataWithAdaptor(string currentDate, string currentView, string currentAction, int? staffId) {
             var util = new SyncfusionCalendarUtility();
-            var date = util.ParseDate(currentDate);
             var datesRange = util.GetDatesRange(currentDate, currentView);
 
             return Json(_data.Where(p => p.ProgramStartTime >= datesRange.Item1 && p.ProgramStartTime <= datesRange.Item2

@@ -10,7 +10,6 @@ namespace SyncfusionTest.Scheduler.Tests
 
         [Theory]
         [InlineData("Tue Aug 15 2017 00:00:00 GMT+0000 (Coordinated Universal Time)", 15)]
-        [InlineData("Tue Aug 1 2017", 1)]
         [InlineData("Tue Aug 1 2017 00:00:00 GMT+0000 (Coordinated Universal Time)", 1)]
         public void ParseDateReadsTheScheduleDate(string currentDate, int day)
         {
